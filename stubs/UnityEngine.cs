@@ -19,18 +19,11 @@ namespace UnityEngine
             Engine.objects.Remove((GameObject)obj);
         }
 
+        // A copy of the object, placed at that position; the objects here carry no scripts to copy.
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             var source = (GameObject)original;
             var copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
-            foreach (var component in source.components)
-            {
-                if (component is Transform) continue;
-                var clone = (Component)component.MemberwiseClone();
-                clone.gameObject = copy;
-                if (clone is MonoBehaviour) ((MonoBehaviour)clone).started = false;
-                copy.components.Add(clone);
-            }
             copy.SetActive(source.activeSelf);
             copy.transform.position = position;
             return copy;

@@ -10,17 +10,23 @@ public class GateTests : SceneTest
     public static IEnumerable<object[]> Gates = Enumerable.Range(1, 12).Select(n =>
         new object[] { n == 1 ? typeof(Grade) : typeof(Grade).Assembly.GetType("Gradearma" + n), "Arma" + n });
 
+    static dynamic Gate(Type type)
+    {
+        dynamic gate = Build(type);
+        gate.preco = 40;
+        Engine.Frame(0.02f);
+        return gate;
+    }
+
     [Theory]
     [MemberData(nameof(Gates))]
     public void BuyingTheWeaponOpensTheGate(Type type, string weapon)
     {
-        dynamic gate = Build(type);
-        gate.preco = 40;
+        var gate = Gate(type);
         gate.B1.transform.position = new Vector3(0, 5, 0);
         gate.door1.transform.position = new Vector3(2, 0, 1);
         GameObject botao = gate.Botao, go = gate.gameObject;
         var player = Touching("Player");
-        Engine.Frame(0.02f);
         Assert.False(botao.activeSelf);
 
         go.SendMessage("OnTriggerEnter", player);
@@ -43,11 +49,9 @@ public class GateTests : SceneTest
     [MemberData(nameof(Gates))]
     public void TooLittleMoneyBuysNothingAndABoughtGateShowsNoButton(Type type, string weapon)
     {
-        dynamic gate = Build(type);
-        gate.preco = 40;
+        var gate = Gate(type);
         GameObject botao = gate.Botao, go = gate.gameObject;
         var player = Touching("Player");
-        Engine.Frame(0.02f);
 
         go.SendMessage("OnTriggerEnter", player);
         PlayerPrefs.SetInt("Money", 39);
