@@ -153,7 +153,8 @@ public class Controlador_patentes : MonoBehaviour {
         // A rank-up subtracts the threshold and keeps the remainder. At rank 1 with 500
         // experience, 50 stays and the rank becomes 2. Only one rank is gained per frame, and a
         // larger surplus rolls over on later frames.
-        if (PlayerPrefs.GetFloat ("Experiencia") >= XpForLevel) {
+        // Rank 13 is the top: there the experience only adds up.
+        if (PlayerPrefs.GetFloat ("Experiencia") >= XpForLevel && PlayerPrefs.GetInt ("Patente") < 13) {
             PlayerPrefs.SetFloat ("Experiencia", PlayerPrefs.GetFloat ("Experiencia") - XpForLevel);
             PlayerPrefs.SetInt ("Patente", PlayerPrefs.GetInt ("Patente") +1);
 

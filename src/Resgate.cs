@@ -111,7 +111,7 @@ public class Resgate : MonoBehaviour
             TempoPanel.text = "" + TempoInteiro;
         }
         // This check runs in both clock modes.
-        if (time <= 0)
+        if (time <= 0 && Resgatou == false)
         {
             NomeTime.text = "TIME OVER";
             TempoPanel.text = "";
@@ -225,7 +225,9 @@ public class Resgate : MonoBehaviour
                 PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + DinheiroFase);
                 Money.text = "$ " + DinheiroFase;
                 Resgatou = true;
-                if (time >= UmaEstrela)
+                // A count-up finish takes less time for more stars, with TresEstrelas as the lowest
+                // threshold. Any time past UmaEstrela still earns one star.
+                if (time <= TresEstrelas)
                 {
                     MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevelManager.MadLevel.currentLevelName, "star_1", true);
                     MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevelManager.MadLevel.currentLevelName, "star_2", true);
@@ -237,7 +239,7 @@ public class Resgate : MonoBehaviour
                     Estrela_3.gameObject.SetActive(true);
                     Time.timeScale = 0f;
                 }
-                else if (time>=DuasEstrelas && time < UmaEstrela)
+                else if (time > TresEstrelas && time <= DuasEstrelas)
                 {
 
                     MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevelManager.MadLevel.currentLevelName, "star_1", true);
@@ -249,7 +251,7 @@ public class Resgate : MonoBehaviour
                     Estrela_3.gameObject.SetActive(false);
                     Time.timeScale = 0f;
                 }
-                else if (time >= TresEstrelas && time < DuasEstrelas)
+                else if ((time > DuasEstrelas && time <= UmaEstrela) || time > UmaEstrela)
                 {
 
                     MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevelManager.MadLevel.currentLevelName, "star_1", true);
@@ -272,9 +274,10 @@ public class Resgate : MonoBehaviour
         // appearing on a frozen frame at once.
         yield return new WaitForSeconds(1f);
         Time.timeScale = 0f;
-        // Clearing Morto stops the death branch from running every frame. Refem is not cleared
-        // here.
+        // Clearing Morto and Refem stops the death and lost-civilian branches from running every
+        // frame.
         PlayerPrefs.SetInt("Morto", 0);
+        PlayerPrefs.SetInt("Refem", 0);
     }
 
     IEnumerator ResgatouTexto()

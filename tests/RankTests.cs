@@ -40,4 +40,17 @@ public class RankTests : SceneTest
         Assert.Equal("50/675", ranks.XP.text);
         Assert.Equal(50f / 675, ranks.BarraXP.fillAmount);
     }
+
+    [Fact]
+    public void TheTopRankKeepsItsBadgeAndExperience()
+    {
+        PlayerPrefs.SetInt("Patente", 13);
+        PlayerPrefs.SetFloat("Experiencia", 80000);
+        var ranks = Build<Controlador_patentes>();
+        Engine.Frame(0.02f);
+
+        Assert.Equal(13, PlayerPrefs.GetInt("Patente"));
+        Assert.Equal(80000, PlayerPrefs.GetFloat("Experiencia"));
+        Assert.Equal(new[] { "Pt13" }, Shown(Badges(ranks)));
+    }
 }

@@ -62,16 +62,16 @@ public class RescueTests : SceneTest
         Assert.Equal(0, Time.timeScale);
     }
 
-    // The countdown gives more stars for more time left; the count-up clock's branches are kept as written.
+    // The countdown gives more stars for more time left, the count-up clock for less time taken.
     [Theory]
     [InlineData(true, 15f, 3)]
     [InlineData(true, 10f, 2)]
     [InlineData(true, 5f, 1)]
     [InlineData(true, 0.5f, 1)]
-    [InlineData(false, 30f, 3)]
-    [InlineData(false, 20f, 2)]
-    [InlineData(false, 10f, 1)]
-    [InlineData(false, 5f, 0)]
+    [InlineData(false, 5f, 3)]
+    [InlineData(false, 15f, 2)]
+    [InlineData(false, 25f, 1)]
+    [InlineData(false, 40f, 1)]
     public void StarsFollowTheClockThresholds(bool countdown, float time, int stars)
     {
         var mission = countdown ? Mission(1, true, 15, 10, 5) : Mission(1, false, 10, 20, 30);
@@ -81,15 +81,15 @@ public class RescueTests : SceneTest
 
         Assert.Equal(stars, Stars(mission).Count(name => name.StartsWith("Estrela")));
         Assert.Equal(new[] { 1, 2, 3 }.Select(k => k <= stars ? 1 : 0), new[] { 1, 2, 3 }.Select(k => PlayerPrefs.GetInt("Level_star_" + k)));
-        Assert.Equal(stars > 0 ? 1 : 0, PlayerPrefs.GetInt("Level_completed"));
-        Assert.Equal(stars > 0, mission.Panel.activeSelf);
-        Assert.Equal(stars > 0 ? 0 : 1, Time.timeScale);
+        Assert.Equal(1, PlayerPrefs.GetInt("Level_completed"));
+        Assert.True(mission.Panel.activeSelf);
+        Assert.Equal(0, Time.timeScale);
     }
 
     [Theory]
-    [InlineData("Morto", "YOU ARE DEAD", 0)]
-    [InlineData("Refem", "CIVIL DEAD", 1)]
-    public void DeathOrALostCivilianEndsTheMissionAndFreezesTimeASecondLater(string flag, string message, int flagAfter)
+    [InlineData("Morto", "YOU ARE DEAD")]
+    [InlineData("Refem", "CIVIL DEAD")]
+    public void DeathOrALostCivilianEndsTheMissionAndFreezesTimeASecondLater(string flag, string message)
     {
         var mission = Mission(1, true, 15, 10, 5);
         Engine.Frame(0);
@@ -104,7 +104,7 @@ public class RescueTests : SceneTest
         Engine.Frame(0.6f);
         Assert.Equal(0, Time.timeScale);
         Assert.Equal("20", mission.Tempo.text);
-        Assert.Equal(flagAfter, PlayerPrefs.GetInt(flag));
+        Assert.Equal(0, PlayerPrefs.GetInt(flag));
     }
 
     [Fact]
