@@ -17,7 +17,7 @@ public class Resgate : MonoBehaviour
     int TempoInteiro;
     public float time = 20f;
     public int maximo, cont, DinheiroFase;
-    Color tpm1;
+    Color CorResgatado;
 
     // Start is called before the first frame update
     void Start()
@@ -35,10 +35,10 @@ public class Resgate : MonoBehaviour
         if (maximo >= 1)
         {
             Refem1.SetActive(true);
-            // Color is a struct, so tpm1 is a copy with its alpha changed, used later to repaint
-            // rescued icons. It is only set when maximo is at least 1.
-            tpm1 = Refem1.GetComponent<SpriteRenderer>().color;
-            tpm1.a = 100f;
+            // Color is a struct, so CorResgatado is a copy with its alpha changed, used later to
+            // repaint rescued icons. It is only set when maximo is at least 1.
+            CorResgatado = Refem1.GetComponent<SpriteRenderer>().color;
+            CorResgatado.a = 100f;
             // Shows the first maximo civilian icons. Any maximo above 5 still shows only five.
             if (maximo >= 2)
             {
@@ -135,31 +135,31 @@ public class Resgate : MonoBehaviour
             // runs three blocks and starts three banner coroutines.
             if (cont >= 1 )
             {
-                Refem1.GetComponent<SpriteRenderer>().color = tpm1;
+                Refem1.GetComponent<SpriteRenderer>().color = CorResgatado;
                 Civil.text = "1 Civil Rescued";
                 StartCoroutine(ResgatouTexto());
             }
             if (cont >= 2)
             {
-                Refem2.GetComponent<SpriteRenderer>().color = tpm1;
+                Refem2.GetComponent<SpriteRenderer>().color = CorResgatado;
                 Civil.text = "2 Civilians Rescued";
                 StartCoroutine(ResgatouTexto());
             }
             if (cont >= 3)
             {
-                Refem3.GetComponent<SpriteRenderer>().color = tpm1;
+                Refem3.GetComponent<SpriteRenderer>().color = CorResgatado;
                 Civil.text = "3 Civilians Rescued";
                 StartCoroutine(ResgatouTexto());
             }
             if (cont >= 4)
             {
-                Refem4.GetComponent<SpriteRenderer>().color = tpm1;
+                Refem4.GetComponent<SpriteRenderer>().color = CorResgatado;
                 Civil.text = "4 Civilians Rescued";
                 StartCoroutine(ResgatouTexto());
             }
             if (cont >= 5)
             {
-                Refem5.GetComponent<SpriteRenderer>().color = tpm1;
+                Refem5.GetComponent<SpriteRenderer>().color = CorResgatado;
                 Civil.text = "5 Civilians Rescued";
                 StartCoroutine(ResgatouTexto());
             }
